@@ -37,7 +37,7 @@ namespace GaussianMethodNative
         System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
     
         string path = assembly.Location;
-        int lastindex = path.LastIndexOf(@"\");
+        int lastindex = path.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 
         // Keeps only the folder of this assembly, e.g. "C:\app\GaussianMethod.dll" becomes
         // "C:\app".

@@ -33,7 +33,7 @@ namespace GaussianMethod
 
         // Cuts the file name off the assembly path to leave its directory, e.g.
         // "C:\app\GaussianMethod.dll" becomes "C:\app".
-        int lastDelimiter= ctfFilePath.LastIndexOf(@"\");
+        int lastDelimiter= ctfFilePath.LastIndexOf(Path.DirectorySeparatorChar);
 
         ctfFilePath= ctfFilePath.Remove(lastDelimiter, (ctfFilePath.Length - lastDelimiter));
 
