@@ -13,6 +13,6 @@ for k = 1:n-1
 end
 sln = zeros(n, 1);
 for i = n:-1:1
-  sln(i) = (Ab(i, n+1) - Ab(i, i+1:n) * sln(i+1:n)) / Ab(i, i);
+  sln(i) = (Ab(i, n+1) - Ab(i, i+1:n) * sln(i+1:n, 1)) / Ab(i, i);
 end
 end
