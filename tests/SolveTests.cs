@@ -35,7 +35,7 @@ namespace Tests
         [Fact]
         public void MWArrayComponentReturnsOneNumericArray()
         {
-            var a = new MWNumericArray(3, 3, A.Cast<double>().ToArray());
+            var a = new MWNumericArray(3, 3, new double[] { 0, 1, 2, 2, 1, 1, 1, 1, 3 });
             var b = new MWNumericArray(3, 1, B);
 
             MWArray[] sln = new GaussianMethod.GaussianMethod().SolveEquationSystemGauss(1, a, b);

@@ -12,7 +12,7 @@ namespace MathWorks.MATLAB.NET.Arrays
     }
 
     /// <summary>
-    /// A real numeric matrix, its values held row by row.
+    /// A real numeric matrix, its values held column by column, as MATLAB stores them.
     /// </summary>
     public class MWNumericArray : MWArray
     {
@@ -21,7 +21,7 @@ namespace MathWorks.MATLAB.NET.Arrays
         internal readonly double[] Data;
 
         /// <summary>
-        /// Makes a rows-by-columns matrix from data given row by row.
+        /// Makes a rows-by-columns matrix from data given column by column.
         /// </summary>
         public MWNumericArray(int rows, int columns, double[] data)
         {
@@ -31,7 +31,7 @@ namespace MathWorks.MATLAB.NET.Arrays
         }
 
         /// <summary>
-        /// Returns the values of the component as a double[], row by row.
+        /// Returns the values of the component as a double[], column by column.
         /// </summary>
         public Array ToVector(MWArrayComponent component)
         {

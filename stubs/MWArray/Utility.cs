@@ -90,7 +90,10 @@ namespace MathWorks.MATLAB.NET.Utility
         private static double[,] ToMatrix(MWNumericArray array)
         {
             var matrix = new double[array.Rows, array.Columns];
-            Buffer.BlockCopy(array.Data, 0, matrix, 0, array.Data.Length * sizeof(double));
+            for (int i = 0; i < array.Data.Length; i++)
+            {
+                matrix[i % array.Rows, i / array.Rows] = array.Data[i];
+            }
             return matrix;
         }
 
@@ -99,7 +102,7 @@ namespace MathWorks.MATLAB.NET.Utility
             return arg switch
             {
                 MWNumericArray array => Literal(array.Rows, array.Columns, array.Data),
-                double[,] matrix => Literal(matrix.GetLength(0), matrix.GetLength(1), matrix.Cast<double>().ToArray()),
+                double[,] matrix => Literal(matrix.GetLength(1), matrix.GetLength(0), matrix.Cast<double>().ToArray()) + ".'",
                 double[] vector => Literal(vector.Length, 1, vector),
                 _ => Literal(1, 1, new[] { (double)arg })
             };
@@ -107,8 +110,8 @@ namespace MathWorks.MATLAB.NET.Utility
 
         private static string Literal(int rows, int columns, double[] data)
         {
-            return "[" + string.Join(";", Enumerable.Range(0, rows).Select(row => string.Join(",",
-                data.Skip(row * columns).Take(columns).Select(value => value.ToString("R", CultureInfo.InvariantCulture))))) + "]";
+            return string.Format("reshape([{0}], {1}, {2})", string.Join(",",
+                data.Select(value => value.ToString("R", CultureInfo.InvariantCulture))), rows, columns);
         }
 
         /// <summary>
@@ -128,7 +131,7 @@ namespace MathWorks.MATLAB.NET.Utility
             script.WriteLine("[{0}] = {1}({2});", string.Join(",", outputs), name, string.Join(",", inputs));
             foreach (string output in outputs)
             {
-                script.WriteLine("printf('%d %d\\n', size({0})); printf('%.17g\\n', {0}.');", output);
+                script.WriteLine("printf('%d %d\\n', size({0})); printf('%.17g\\n', {0});", output);
             }
 
             var info = new ProcessStartInfo("octave-cli", "--quiet --no-init-file")
