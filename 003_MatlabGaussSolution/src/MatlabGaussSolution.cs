@@ -19,12 +19,15 @@ namespace MatlabGaussSolution
             List<double> list = new List<double>(matrix.GetLength(0) * matrix.GetLength(1));
             double val;
 
-            // foreach over a double[,] visits elements in row-major order, so a 2x3 matrix yields
-            // [0,0],[0,1],[0,2],[1,0] and so on.
-            foreach (double i in matrix)
+            // MATLAB reads the data column by column, so a 2x3 matrix is added as
+            // [0,0],[1,0],[0,1],[1,1] and so on.
+            for (int column = 0; column < matrix.GetLength(1); column++)
             {
-                val = (double)i;
-                list.Add(val);
+                for (int row = 0; row < matrix.GetLength(0); row++)
+                {
+                    val = matrix[row, column];
+                    list.Add(val);
+                }
             }
             return new MathWorks.MATLAB.NET.Arrays.MWNumericArray(matrix.GetLength(0), matrix.GetLength(1), list.ToArray());
         }
