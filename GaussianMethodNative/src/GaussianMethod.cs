@@ -43,7 +43,7 @@ namespace GaussianMethodNative
         // "C:\app".
         path = path.Remove(lastindex, path.Length - lastindex);
 
-        string ctfFilePath = "GaussianMethod.ctf";
+        string ctfFileName = "GaussianMethod.ctf";
 
         System.IO.Stream embeddedCtfStream = null;
 
@@ -52,7 +52,7 @@ namespace GaussianMethodNative
         {
           // Contains is used, not equality, because embedded resource names carry a namespace
           // prefix. The first match wins; with no match the stream stays null.
-          if (name.Contains(ctfFilePath))
+          if (name.Contains(ctfFileName))
           {
             embeddedCtfStream = assembly.GetManifestResourceStream(name);
             break;
