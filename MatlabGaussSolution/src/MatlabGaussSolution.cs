@@ -17,7 +17,6 @@ namespace MatlabGaussSolution
         private MathWorks.MATLAB.NET.Arrays.MWNumericArray ToMWArray(double[,] matrix)
         {
             List<double> list = new List<double>(matrix.GetLength(0) * matrix.GetLength(1));
-            double val;
 
             // MATLAB reads the data column by column, so a 2x3 matrix is added as
             // [0,0],[1,0],[0,1],[1,1] and so on.
@@ -25,8 +24,7 @@ namespace MatlabGaussSolution
             {
                 for (int row = 0; row < matrix.GetLength(0); row++)
                 {
-                    val = matrix[row, column];
-                    list.Add(val);
+                    list.Add(matrix[row, column]);
                 }
             }
             return new MathWorks.MATLAB.NET.Arrays.MWNumericArray(matrix.GetLength(0), matrix.GetLength(1), list.ToArray());
@@ -35,8 +33,7 @@ namespace MatlabGaussSolution
         private double[] ToDefaultArray(MathWorks.MATLAB.NET.Arrays.MWNumericArray array)
         {
             // Only the real component is read and flattened into a one-dimensional array.
-            var col = (double[])array.ToVector(MathWorks.MATLAB.NET.Arrays.MWArrayComponent.Real);
-            return col;
+            return (double[])array.ToVector(MathWorks.MATLAB.NET.Arrays.MWArrayComponent.Real);
         }
 
         public double[] Solve(double[,] aMatrix, double[] bMatrix)
